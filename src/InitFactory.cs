@@ -20,6 +20,8 @@ namespace DevKit.Core
 		public InitFactory()
 		{
 			m_sServerUrl = "http://v3.registrar.example/epp/EPP_API.php";
+			if (System.Configuration.ConfigurationSettings.AppSettings["DEVKIT_SERVER_URL"] != null)
+				m_sServerUrl = System.Configuration.ConfigurationSettings.AppSettings["DEVKIT_SERVER_URL"];
 			m_sCode = "0000";
 			m_sMessage = "NO";
 			m_sUserName = System.Configuration.ConfigurationSettings.AppSettings["DEVKIT_USRENAME"];

@@ -73,12 +73,15 @@ namespace DevKit.Core
 				StreamReader sr = new StreamReader(s,encoding);
 				StringBuilder strBuilder = new StringBuilder();
 
-				// Peek returns -1 only at end of stream. Each line is re-joined with "\r\n", so
+				// Read to the end of the stream. Each line is re-joined with "\r\n", so
 				// the stored reply always ends with "\r\n" whatever line breaks the server sent.
-				while (-1 != sr.Peek())
+				string sLine;
+				while (null != (sLine = sr.ReadLine()))
 				{
-					strBuilder.Append(sr.ReadLine()+"\r\n");
+					strBuilder.Append(sLine+"\r\n");
 				}
+				sr.Close();
+				webResponse.Close();
 				m_sXmlReturn=strBuilder.ToString();
 				//Debug信息...
 				showDebug("PostHttp::成功从远程URL接收数据:",m_sXmlReturn);
@@ -152,8 +155,9 @@ namespace DevKit.Core
 				fileStream = new FileStream(m_bSaveDebug+dataName+".xml", FileMode.Append);
 				streamWriter = new StreamWriter(fileStream);
 
-				// From here on Console output of the whole process goes to this log file, not only
-				// this method's lines.
+				// Console output of the whole process goes to this log file until the log is
+				// written; then the console gets its own writer back.
+				TextWriter oConsole = Console.Out;
 				Console.SetOut(streamWriter);   //用StreamWrite来作为控制台的输出源
 				Console.WriteLine("--------time:"+dataString+"-----------------------------------------------");
 
@@ -175,6 +179,7 @@ namespace DevKit.Core
 				Console.WriteLine("------------------------------------------------------------------------------");
 				Console.WriteLine("");
 				streamWriter.Close();
+				Console.SetOut(oConsole);
 			}
 			catch
 			{
