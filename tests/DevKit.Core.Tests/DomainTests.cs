@@ -9,11 +9,6 @@ namespace DevKit.Core.Tests
 	[Collection("Registrar")]
 	public class DomainTests
 	{
-		private static string today(int iYears)
-		{
-			return DateTime.Today.AddYears(iYears).ToString("yyyy-MM-dd");
-		}
-
 		private static APIDomain domain(string sName)
 		{
 			APIDomain o = new APIDomain();
@@ -62,8 +57,8 @@ namespace DevKit.Core.Tests
 			string sName = StubFixture.unique("new") + ".com";
 			APIDomain o = register(sName);
 			Assert.Equal(16, o.getCipher().Length);
-			Assert.Equal(today(0), o.getCreationDate());
-			Assert.Equal(today(1), o.getExpirationDate());
+			Assert.Equal(StubFixture.years(0), o.getCreationDate());
+			Assert.Equal(StubFixture.years(1), o.getExpirationDate());
 			APIDomain oStatus = status(sName);
 			Assert.Equal(new ArrayList { "ns1.example.net", "ns2.example.net" }, oStatus.getNameServer());
 			Assert.Equal(o.getCipher(), oStatus.getCipher());
@@ -95,7 +90,7 @@ namespace DevKit.Core.Tests
 			APIDomain o = domain(sName);
 			o.setPeriod(2);
 			Assert.True(o.domainRenew(), o.getMessage());
-			Assert.Equal(today(3), o.getExpirationDate());
+			Assert.Equal(StubFixture.years(3), o.getExpirationDate());
 		}
 
 		[Fact]

@@ -55,7 +55,7 @@ namespace DevKit.Core.Tests
 			Assert.Equal(3, o.getQuantity());
 			Assert.Equal("HZ", o.getGroup());
 			Assert.Equal(16, o.getCipher().Length);
-			Assert.Equal(DateTime.Today.AddYears(1).ToString("yyyy-MM-dd"), o.getExpirationDate());
+			Assert.Equal(StubFixture.years(1), o.getExpirationDate());
 			APIPost oTaken = post(sDomain);
 			Assert.False(oTaken.postCheck());
 			Assert.Equal("4901", oTaken.getCode());
@@ -71,7 +71,7 @@ namespace DevKit.Core.Tests
 			Assert.Equal(5, o.getQuantity());
 			o.setPeriod(2);
 			Assert.True(o.postRenew(), o.getMessage());
-			Assert.Equal(DateTime.Today.AddYears(3).ToString("yyyy-MM-dd"), o.getExpirationDate());
+			Assert.Equal(StubFixture.years(3), o.getExpirationDate());
 		}
 
 		[Fact]
@@ -91,7 +91,7 @@ namespace DevKit.Core.Tests
 			APIPost o = post(sDomain);
 			Assert.True(o.postGetStatus(), o.getMessage());
 			Assert.Equal("active", o.getStatus());
-			Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), o.getCreationDate());
+			Assert.Equal(StubFixture.years(0), o.getCreationDate());
 			APIPost oNever = post(StubFixture.unique("post") + ".com");
 			Assert.False(oNever.postGetStatus());
 			Assert.Equal("8003", oNever.getCode());

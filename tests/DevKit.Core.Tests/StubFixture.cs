@@ -30,6 +30,12 @@ namespace DevKit.Core.Tests
 			return sPrefix + Guid.NewGuid().ToString("N").Substring(0, 10);
 		}
 
+		// Today plus some years, as the stand-in writes dates.
+		public static string years(int iYears)
+		{
+			return DateTime.Today.AddYears(iYears).ToString("yyyy-MM-dd");
+		}
+
 		// Fills every part of a domain contact but the phone and fax extensions.
 		public static void fillContact(DTODomain o, string sEmail)
 		{
