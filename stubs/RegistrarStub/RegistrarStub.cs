@@ -122,10 +122,9 @@ namespace RegistrarStub
 			{
 				// 域名
 				case "DOMAIN_CHECK":
-					answer("domainname", req("domainname"));
+					check("DOMAIN", "domainname");
 					answer("domaincomplex", req("domaincomplex"));
 					answer("encode", req("encode"));
-					answer("status", has("DOMAIN", req("domainname")) ? "registered" : "available");
 					break;
 				case "DOMAIN_NEW":
 					o = open("DOMAIN", req("domainname"));
@@ -268,8 +267,7 @@ namespace RegistrarStub
 			switch (sCommand)
 			{
 				case "MYDNS_CHECK":
-					answer("domainname", sDomain);
-					answer("status", has("MYDNS", sDomain) ? "registered" : "available");
+					check("MYDNS", "domainname");
 					return true;
 				case "MYDNS_NEW":
 					o = open("MYDNS", sDomain);
@@ -331,8 +329,7 @@ namespace RegistrarStub
 			switch (sCommand)
 			{
 				case "POST_CHECK":
-					answer("domainname", sDomain);
-					answer("status", has("POST", sDomain) ? "registered" : "available");
+					check("POST", "domainname");
 					return true;
 				case "POST_NEW":
 					o = open("POST", sDomain);
@@ -414,8 +411,7 @@ namespace RegistrarStub
 			switch (sCommand)
 			{
 				case "SMS_CHECK":
-					answer("smsname", sName);
-					answer("status", has("SMS", sName) ? "registered" : "available");
+					check("SMS", "smsname");
 					return true;
 				case "SMS_NEW":
 					o = open("SMS", sName);
@@ -588,6 +584,13 @@ namespace RegistrarStub
 		private bool has(string sKind, string sKey)
 		{
 			return m_hStore.ContainsKey(sKind + ":" + sKey);
+		}
+
+		// 查询：回答名称，尚未开通时 status 为 available
+		private void check(string sKind, string sName)
+		{
+			answer(sName, req(sName));
+			answer("status", has(sKind, req(sName)) ? "registered" : "available");
 		}
 
 		private XmlElement find(string sKind, string sKey)
