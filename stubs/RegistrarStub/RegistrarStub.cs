@@ -471,8 +471,8 @@ namespace RegistrarStub
 					product(o, ((XmlElement)m_oRequest.SelectSingleNode("/boot/request/product")).GetAttribute("exist"));
 					aSize = size(req("product"));
 					keep(o, "product");
-					grow(o, "space", aSize[0]);
-					grow(o, "dbspace", aSize[1]);
+					grow(o, "space", aSize[0], 0);
+					grow(o, "dbspace", aSize[1], 0);
 					break;
 				case "HOST_RENEW":
 					answerFrom(renew(find("HOST", req("username")), "expirationdate"), "product", "username", "expirationdate", "bind");
@@ -482,12 +482,10 @@ namespace RegistrarStub
 					o = find("HOST", req("username"));
 					string sPart = sCommand == "HOST_ADD_SPACE" ? "space" : "dbspace";
 					string sSent = sCommand == "HOST_ADD_SPACE" ? "space" : "database";
-					XmlElement oSpace = (XmlElement)o.SelectSingleNode(sPart);
-					int iAdd = int.Parse(oSpace.GetAttribute("add")) + int.Parse(req(sSent));
-					grow(o, sPart, int.Parse(oSpace.InnerText) - int.Parse(oSpace.GetAttribute("add")), iAdd);
+					grow(o, sPart, size(get(o, "product"))[sPart == "space" ? 0 : 1], int.Parse(req(sSent)));
 					if (get(o, sPart + "expiration") == "") set(o, sPart + "expiration", get(o, "expirationdate"));
 					answerFrom(o, "product", "username");
-					answer(sSent, oSpace.InnerText);
+					answer(sSent, get(o, sPart));
 					return true;
 				case "HOST_BIND_ADD":
 				case "HOST_BIND_DELETE":
@@ -529,11 +527,11 @@ namespace RegistrarStub
 			return m_hHostProduct[sProduct];
 		}
 
-		// 空间为产品大小加上扩容，扩容记在 add 属性
-		private void grow(XmlElement o, string sPart, int iBase, int iAdd = -1)
+		// 空间为产品大小加上扩容，扩容（增加 iMore）记在 add 属性
+		private void grow(XmlElement o, string sPart, int iBase, int iMore)
 		{
 			XmlElement oSpace = (XmlElement)o.SelectSingleNode(sPart);
-			if (iAdd < 0) iAdd = int.Parse(oSpace.GetAttribute("add"));
+			int iAdd = int.Parse(oSpace.GetAttribute("add")) + iMore;
 			oSpace.InnerText = (iBase + iAdd).ToString();
 			oSpace.SetAttribute("add", iAdd.ToString());
 		}
