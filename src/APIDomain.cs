@@ -798,10 +798,9 @@ namespace DevKit.Core
         #region [ 10、域名DNS解析服务器设置 ]
         public Boolean domainDnsDeclare()
         {
-            if (m_aNameServer.Count == 0 || m_sRegistrar == "") { setMessage("2930", "缺少域名相关信息"); }
+            if (m_aNameServer.Count == 0 || m_sRegistrar == "") { setMessage("2930", "缺少域名相关信息"); return false; }
             // Only the first name server is declared. Any others in the list are ignored by this
-            // request. An empty list passes the check above with only a message recorded, and then
-            // indexing [0] throws.
+            // request.
             setXML("DOMAIN_DNS_DECLARE", m_aNameServer[0].ToString());
             XmlNode oNodeRoot = m_oXML.SelectSingleNode("/boot/request");
             XmlElement oElement = m_oXML.CreateElement("registrar");

@@ -417,6 +417,8 @@ namespace DevKit.Core
             // get a list.
             if (!sendServer()) return m_aDomainSub;
 
+            // Each successful query starts a new list, so earlier rows are not repeated.
+            m_aDomainSub = new ArrayList();
             m_sDomainName = getContent("/boot/result/domainname");
             // Mail items come first in the list, then plain subdomain items, then URL items.
             // Callers that depend on position rely on this order.
@@ -430,8 +432,6 @@ namespace DevKit.Core
                 ht.Add("name", xmldomainNode.InnerText);
                 ht.Add("type", getAttributes(xmldomainNode, "type"));
                 ht.Add("aux", getAttributes(xmldomainNode, "aux"));
-                // Rows are appended to the field list without clearing it first, so a second call
-                // on the same instance returns the earlier rows as well.
                 m_aDomainSub.Add(ht);
             }
 
@@ -470,7 +470,7 @@ namespace DevKit.Core
             // The mail methods read the fields through their getters, which trim them. A field
             // that was never set makes these calls throw before any XML is built.
             String sDomainName = getDomainName();
-            String sDomainSub = getDomainName();
+            String sDomainSub = getDomainSub();
             // The type is fixed to MX, regardless of what setPointType stored.
             String sPointType = "MX";
             String sPointData = getPointData();
@@ -526,7 +526,7 @@ namespace DevKit.Core
         public Boolean mydnsMailSet()
         {
             String sDomainName = getDomainName();
-            String sDomainSub = getDomainName();
+            String sDomainSub = getDomainSub();
             // This is the same fixed MX type as in mydnsMailAdd. The request differs only in its
             // MYDNS_SUB_SET code.
             String sPointType = "MX";
@@ -577,7 +577,7 @@ namespace DevKit.Core
         public Boolean mydnsMailRemove()
         {
             String sDomainName = getDomainName();
-            String sDomainSub = getDomainName();
+            String sDomainSub = getDomainSub();
             String sPointType = "MX";
             String sPointData = getPointData();
             String sMailAux = getMailAux();

@@ -80,9 +80,8 @@ namespace DevKit.Core
 		public	bool	setQuantity(string sQuantity)
 		{
 			// Unlike the int overload, this one returns false and leaves m_iQuantity unchanged
-			// when the check fails. Only the length is checked, so text that is not a number
-			// reaches int.Parse and throws FormatException.
-			if(!Function.checkLength(sQuantity, 1, 11))
+			// when the check fails, so text that is not a number never reaches int.Parse.
+			if(!Function.checkNumber(sQuantity, 1, 11))
 			{	
 				setMessage("4903", "Quantity个数不符合要求，长度范围为1-11");		
 				return false;		

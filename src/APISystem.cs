@@ -243,10 +243,10 @@ namespace DevKit.Core
 					byte[]					byteDatas = Convert.FromBase64String(getContent("//boot/result/data"));
 					String					sDatas = oEncoding.GetString(byteDatas);
 					// The path is formed by plain concatenation, so sToDir must end with a
-					// directory separator; FileMode.Create overwrites an existing file.
-					FileStream				fsDataPost = new FileStream( sToDir + sPackage, FileMode.Create );
-					fsDataPost.Write( byteDatas, 0, byteDatas.Length );
-					fsDataPost.Close();
+					// directory separator; FileMode.Create overwrites an existing file. The file is
+					// closed even when the write fails.
+					using (FileStream		fsDataPost = new FileStream( sToDir + sPackage, FileMode.Create ))
+						fsDataPost.Write( byteDatas, 0, byteDatas.Length );
 				}
 				catch
 				{

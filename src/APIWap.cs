@@ -150,10 +150,10 @@ namespace DevKit.Core
         /// <returns></returns>
         public bool setPeriod(string sPeriod)
         {
-            // Checks only the text length, 1 to 11 characters; int.Parse below still throws
-            // FormatException for text that is not a number and OverflowException for values
-            // beyond the int range, such as "99999999999".
-            if (!Function.checkLength(sPeriod, 1, 11))
+            // Checks for 1 to 11 digits, so text that is not a number returns false; int.Parse
+            // below still throws OverflowException for values beyond the int range, such as
+            // "99999999999".
+            if (!Function.checkNumber(sPeriod, 1, 11))
             {
                 setMessage("6905", "产品年限不符合要求，长度范围为1-11");
                 return false;

@@ -91,8 +91,11 @@ namespace DevKit.Core
 
 				return true;
 			}
-			catch
+			catch (Exception e)
 			{
+				// An HTTP error status comes with a response of its own; it is closed as well.
+				WebException oWebError = e as WebException;
+				if (oWebError != null && oWebError.Response != null) oWebError.Response.Close();
 				//Debug信息...
 				showDebug("PostHttp::连接失败！","1");
 				// On any failure the earlier reply, if any, stays in m_sXmlReturn.

@@ -97,6 +97,7 @@ namespace DevKit.Core.Tests
 			Assert.True(oSet.mydnsSubSet(), oSet.getMessage());
 			Assert.Equal("192.0.2.9", oSet.getPointData());
 			APIMydns oMail = mydns(sDomain);
+			oMail.setDomainSub("mail");
 			oMail.setPointData("mx." + sDomain);
 			oMail.setMailAux("10");
 			Assert.True(oMail.mydnsMailAdd(), oMail.getMessage());
@@ -111,6 +112,9 @@ namespace DevKit.Core.Tests
 			Assert.Equal(0, h["aux"]);
 			Assert.Equal("MX", ((Hashtable)aRows[0])["type"]);
 			Assert.Equal("URL", ((Hashtable)aRows[3])["type"]);
+			APIMydns oList = mydns(sDomain);
+			oList.mydnsSubList();
+			Assert.Equal(4, oList.mydnsSubList().Count);
 
 			Assert.True(record(sDomain, "ftp", "CNAME", "www." + sDomain).mydnsSubRemove());
 			Assert.Null(row(sDomain, "ftp", "CNAME"));
@@ -122,27 +126,27 @@ namespace DevKit.Core.Tests
 			Assert.Equal("8003", oMissing.getCode());
 		}
 
-		// The mail methods send the domain name itself as domainsub.
 		[Fact]
 		public void MailRecordsAreAddedSetAndRemoved()
 		{
 			string sDomain = open();
 			APIMydns o = mydns(sDomain);
+			o.setDomainSub("mail");
 			o.setPointData("mx1." + sDomain);
 			o.setMailAux("10");
 			Assert.True(o.mydnsMailAdd(), o.getMessage());
 			Assert.Equal("MX", o.getPointType());
-			Hashtable h = row(sDomain, sDomain, "MX");
+			Hashtable h = row(sDomain, "mail", "MX");
 			Assert.Equal("mx1." + sDomain, h["data"]);
 			Assert.Equal("10", h["aux"]);
 			o.setPointData("mx2." + sDomain);
 			o.setMailAux("20");
 			Assert.True(o.mydnsMailSet(), o.getMessage());
-			h = row(sDomain, sDomain, "MX");
+			h = row(sDomain, "mail", "MX");
 			Assert.Equal("mx2." + sDomain, h["data"]);
 			Assert.Equal("20", h["aux"]);
 			Assert.True(o.mydnsMailRemove(), o.getMessage());
-			Assert.Null(row(sDomain, sDomain, "MX"));
+			Assert.Null(row(sDomain, "mail", "MX"));
 		}
 
 		[Fact]

@@ -72,6 +72,8 @@ namespace DevKit.Core.Tests
 			o.setPeriod(2);
 			Assert.True(o.postRenew(), o.getMessage());
 			Assert.Equal(StubFixture.years(3), o.getExpirationDate());
+			Assert.False(o.setQuantity("5a"));
+			Assert.Equal("4903", o.getCode());
 		}
 
 		[Fact]

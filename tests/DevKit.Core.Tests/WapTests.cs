@@ -64,6 +64,8 @@ namespace DevKit.Core.Tests
 			o.setPeriod(2);
 			Assert.True(o.wapRenew(), o.getMessage());
 			Assert.Equal(StubFixture.years(3), o.getExpirationDate());
+			Assert.False(o.setPeriod("2a"));
+			Assert.Equal("6905", o.getCode());
 			APIWap oNever = wap(StubFixture.unique("wap"));
 			Assert.False(oNever.wapRenew());
 			Assert.Equal("8003", oNever.getCode());
