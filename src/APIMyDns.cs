@@ -90,10 +90,9 @@ namespace DevKit.Core
         /// </summary>	
         public Boolean setPointType(String sPointType)
         {
-            String sTmp = "";
             // The type is trimmed and upper-cased before both the check and storage, so " mx " is
             // stored as "MX".
-            sTmp = sPointType.Trim().ToUpper();
+            String sTmp = sPointType.Trim().ToUpper();
 
             // Only A, MX and CNAME pass this check. A failure is just recorded as 7907, and the
             // value is stored anyway.

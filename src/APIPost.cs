@@ -88,8 +88,7 @@ namespace DevKit.Core
 			}
 			else
 			{
-				int iQuantity = int.Parse(sQuantity);
-				m_iQuantity = iQuantity;
+				m_iQuantity = int.Parse(sQuantity);
 				return true;
 			}
 		}

@@ -237,11 +237,8 @@ namespace DevKit.Core
 			{
 				try
 				{
-					System.Text.Encoding	oEncoding = System.Text.Encoding.GetEncoding("gb2312");
-					// The payload is Base64 decoded and the raw bytes are written unchanged; the
-					// gb2312 text in sDatas is not used for the file.
+					// The payload is Base64 decoded and the raw bytes are written unchanged.
 					byte[]					byteDatas = Convert.FromBase64String(getContent("//boot/result/data"));
-					String					sDatas = oEncoding.GetString(byteDatas);
 					// The path is formed by plain concatenation, so sToDir must end with a
 					// directory separator; FileMode.Create overwrites an existing file. The file is
 					// closed even when the write fails.

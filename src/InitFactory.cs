@@ -57,8 +57,7 @@ namespace DevKit.Core
 		// 获得DevKit
 		protected System.String getDevKit()
 		{
-			System.String sVersion = "DevKit V1.0";
-			return sVersion;
+			return "DevKit V1.0";
 		}
 		// 建立 Request XML
 		protected bool setXML(System.String sCommand, System.String sParam)
@@ -125,7 +124,7 @@ namespace DevKit.Core
 				}
 				catch (System.Exception e)
 				{
-					setMessage("1902", "XML解析错误：" + e.Message.ToString());
+					setMessage("1902", "XML解析错误：" + e.Message);
 					return false;
 				}
 			}
@@ -191,7 +190,7 @@ namespace DevKit.Core
 		//生成数据验证码
 		private System.String creatChecksum(System.String sCommand, System.String sParam)
 		{
-			return Function.MD5Encrypt(sCommand + m_sUserName + sParam + Function.MD5Encrypt(m_sLinkPass)); ;
+			return Function.MD5Encrypt(sCommand + m_sUserName + sParam + Function.MD5Encrypt(m_sLinkPass));
 		}
 		// 处理错误代码
 		protected void setMessage(System.String sCode, System.String sMessage)
