@@ -92,12 +92,12 @@ namespace DevKit.Core
         {
             // The type is trimmed and upper-cased before both the check and storage, so " mx " is
             // stored as "MX".
-            String sTmp = sPointType.Trim().ToUpper();
+            String sType = sPointType.Trim().ToUpper();
 
             // Only A, MX and CNAME pass this check. A failure is just recorded as 7907, and the
             // value is stored anyway.
-            if (sTmp != "A" && sTmp != "MX" && sTmp != "CNAME") setMessage("7907", "指向类型不符合");
-            m_sPointType = sTmp;
+            if (sType != "A" && sType != "MX" && sType != "CNAME") setMessage("7907", "指向类型不符合");
+            m_sPointType = sType;
             return true;
         }
 
@@ -421,10 +421,10 @@ namespace DevKit.Core
             m_sDomainName = getContent("/boot/result/domainname");
             // Mail items come first in the list, then plain subdomain items, then URL items.
             // Callers that depend on position rely on this order.
-            XmlNodeList xmldomainmail = m_oServerXML.SelectNodes("//boot/result/domainmail/item");
+            XmlNodeList xmlItems = m_oServerXML.SelectNodes("//boot/result/domainmail/item");
             Hashtable ht;
 
-            foreach (XmlNode xmldomainNode in xmldomainmail)
+            foreach (XmlNode xmldomainNode in xmlItems)
             {
                 ht = new Hashtable();
                 ht.Add("data", getAttributes(xmldomainNode, "data"));
@@ -434,8 +434,8 @@ namespace DevKit.Core
                 m_aDomainSub.Add(ht);
             }
 
-            xmldomainmail = m_oServerXML.SelectNodes("//boot/result/domainsub/item");
-            foreach (XmlNode xmldomainNode in xmldomainmail)
+            xmlItems = m_oServerXML.SelectNodes("//boot/result/domainsub/item");
+            foreach (XmlNode xmldomainNode in xmlItems)
             {
                 ht = new Hashtable();
                 ht.Add("data", getAttributes(xmldomainNode, "data"));
@@ -447,8 +447,8 @@ namespace DevKit.Core
                 m_aDomainSub.Add(ht);
             }
 
-            xmldomainmail = m_oServerXML.SelectNodes("//boot/result/domainurl/item");
-            foreach (XmlNode xmldomainNode in xmldomainmail)
+            xmlItems = m_oServerXML.SelectNodes("//boot/result/domainurl/item");
+            foreach (XmlNode xmldomainNode in xmlItems)
             {
                 ht = new Hashtable();
                 ht.Add("data", getAttributes(xmldomainNode, "data"));

@@ -471,15 +471,15 @@ namespace DevKit.Core
         {
             // The input is trimmed before the 2-3 character check, and the trimmed value is what
             // gets stored. " AB " is accepted as "AB". A null argument throws here.
-            string tmpStrade = sTrade.Trim();
-            if (Function.checkLength(tmpStrade, 2, 3) == false)
+            string sTrimmedTrade = sTrade.Trim();
+            if (Function.checkLength(sTrimmedTrade, 2, 3) == false)
             {
                 this.setMessage("2823", "域名联系人：行业 编码必须为2-3个字符");
                 return false;
             }
             else
             {
-                m_sTrade = tmpStrade;
+                m_sTrade = sTrimmedTrade;
                 return true;
             }
         }
