@@ -461,7 +461,7 @@ namespace DevKit.Core
         }
 
         /// <summary>
-        /// 邮件指向昊作增加
+        /// 邮件指向操作增加
         /// </summary>
         ///  <returns> true/false   true表示成功  false 表示失败</returns>
         public Boolean mydnsMailAdd()
@@ -519,7 +519,7 @@ namespace DevKit.Core
 
 
         /// <summary>
-        /// 邮件指向昊作增修改
+        /// 邮件指向操作修改
         /// </summary>
         ///  <returns> true/false   true表示成功  false 表示失败</returns>
         public Boolean mydnsMailSet()
@@ -570,7 +570,7 @@ namespace DevKit.Core
         }
 
         /// <summary>
-        /// 邮件指向昊作增删除
+        /// 邮件指向操作删除
         /// </summary>
         ///  <returns> true/false   true表示成功  false 表示失败</returns>
         public Boolean mydnsMailRemove()

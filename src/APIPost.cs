@@ -312,7 +312,7 @@ namespace DevKit.Core
 
 		/// <summary>
 		/// 通过 DevKit.Core.APIPost 的 setDomain(\"example.com\") 绑定查询域名的注册情况，
-		/// <br/>如果  DevKit.Core.APIPost 的 getMesssge() 返回的值不为空，就为不可绑定的</br>
+		/// <br/>如果  DevKit.Core.APIPost 的 getMessage() 返回的值不为空，就为不可绑定的</br>
 		/// </summary>
 		/// <returns>成功返回 true ,失败返回false，</returns>
 		public	bool	postCheck()

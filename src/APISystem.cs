@@ -61,7 +61,7 @@ namespace DevKit.Core
 		/// <summary>
 		/// 查询当前白名单已经加入的IP
 		/// </summary>
-		/// <returns>Hastable 的列表 包含以下键值
+		/// <returns>Hashtable 的列表 包含以下键值
 		/// <para>time：	添加时间</para>
 		/// <para>url：		跳转后URL</para>
 		/// <para>value：	添加的IP</para>
