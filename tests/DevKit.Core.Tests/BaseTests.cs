@@ -8,7 +8,7 @@ using Xunit;
 
 namespace DevKit.Core.Tests
 {
-	// B1 to B3: signing, errors, debug output and the saved debug log.
+	// Signing, errors, debug output and the saved debug log.
 	[Collection("Registrar")]
 	public class BaseTests
 	{

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace DevKit.Core.Tests
 {
-	// D1 to D10: the domain jobs through APIDomain and the stand-in.
+	// The domain operations through APIDomain and the stand-in.
 	[Collection("Registrar")]
 	public class DomainTests
 	{

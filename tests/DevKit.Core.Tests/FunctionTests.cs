@@ -6,7 +6,7 @@ using Xunit;
 
 namespace DevKit.Core.Tests
 {
-	// B4: the checks and helpers in Function, and the contact setters that rest on them.
+	// The checks and helpers in Function, and the contact setters that rest on them.
 	public class FunctionTests
 	{
 		[Fact]
@@ -112,7 +112,7 @@ namespace DevKit.Core.Tests
 			Assert.Equal("3803", oHost.getCode());
 		}
 
-		// B1: without a password setXML records 1800 and nothing is sent.
+		// Without a password setXML records 1800 and nothing is sent.
 		[Fact]
 		public void NoPasswordGives1800AndSendsNothing()
 		{

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace DevKit.Core.Tests
 {
-	// H1 to H5: web hosting through APIHost and the stand-in.
+	// Web hosting through APIHost and the stand-in.
 	[Collection("Registrar")]
 	public class HostTests
 	{

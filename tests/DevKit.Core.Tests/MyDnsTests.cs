@@ -4,7 +4,7 @@ using Xunit;
 
 namespace DevKit.Core.Tests
 {
-	// M1 to M5: MyDNS through APIMydns and the stand-in.
+	// MyDNS through APIMydns and the stand-in.
 	[Collection("Registrar")]
 	public class MyDnsTests
 	{

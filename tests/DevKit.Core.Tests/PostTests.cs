@@ -4,7 +4,7 @@ using Xunit;
 
 namespace DevKit.Core.Tests
 {
-	// P1 to P4: mail hosting through APIPost and the stand-in.
+	// Mail hosting through APIPost and the stand-in.
 	[Collection("Registrar")]
 	public class PostTests
 	{

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace DevKit.Core.Tests
 {
-	// Y1: the API's IP whitelist.
+	// The API's IP whitelist.
 	[Collection("Registrar")]
 	public class SystemTests
 	{

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace DevKit.Core.Tests
 {
-	// W1 to W3: WAP sites through APIWap, S1 and S2: SMS names through APIWireless.
+	// WAP sites through APIWap, and SMS names through APIWireless.
 	[Collection("Registrar")]
 	public class WapTests
 	{
